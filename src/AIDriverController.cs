@@ -1,0 +1,3 @@
+// An enemy car's lap count.
+public class AIDriverController : WayPointController {
+}

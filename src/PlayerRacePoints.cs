@@ -1,0 +1,4 @@
+public class PlayerRacePoints {
+	public string name;
+	public int points;
+}
