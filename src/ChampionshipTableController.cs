@@ -72,7 +72,7 @@ public class ChampionshipTableController : MonoBehaviour {
 
 		// listOfNames and listOfPoints each need at least four entries.
 		for (int i = 0; i < listOfPlayerRacePoints.Length; i++) {
-			listOfNames[i].text = (i+1) + "th: " + listOfPlayerRacePoints[i].name;
+			listOfNames[i].text = (i+1) + new[] {"st","nd","rd","th"}[i] + ": " + listOfPlayerRacePoints[i].name;
 			// Pads to two digits, e.g. 7 shows as "07".
 			listOfPoints[i].text = string.Format("{0:00}",listOfPlayerRacePoints[i].points);						
 		}

@@ -114,6 +114,6 @@ public class GameTests {
 		ChampionshipTableController table = Program.Table ();
 		string shown = "";
 		for (int i = 0; i < 4; i++) shown += table.listOfNames [i].text + " " + table.listOfPoints [i].text + ", ";
-		Assert.Equal ("1th: Igor 12, 2th: Pam 07, 3th: Player 00, 4th: Yuri 00, ", shown);
+		Assert.Equal ("1st: Igor 12, 2nd: Pam 07, 3rd: Player 00, 4th: Yuri 00, ", shown);
 	}
 }
