@@ -6,7 +6,7 @@ public class CloseButton : MonoBehaviour {
 	void Start () {
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			((GUITexture)this.guiTexture).enabled = false;
+			this.guiTexture.enabled = false;
 		}
 	}
 
@@ -23,7 +23,7 @@ public class CloseButton : MonoBehaviour {
 		// Only touches in their first frame count, so a held finger opens the menu once.
 		foreach (Touch touch in Input.touches) {
 			if (touch.phase == TouchPhase.Began) {
-				if(((GUIElement)this.guiTexture).HitTest(touch.position))
+				if(this.guiTexture.HitTest(touch.position))
 				{
 					showMenuPause();	
 				}
@@ -33,7 +33,7 @@ public class CloseButton : MonoBehaviour {
 
 	private void checkClickDefault(){
 		if (Input.GetMouseButtonUp (0)) {
-			if(((GUIElement)this.guiTexture).HitTest(Input.mousePosition))
+			if(this.guiTexture.HitTest(Input.mousePosition))
 			{
 				menuPause.SetActive (true);
 				AudioListener.pause = true;
