@@ -26,17 +26,11 @@ public class ChampionshipTableController : MonoBehaviour {
 	/// </summary>
 	private void sortPlayers()
 	{
-		int p1;
-		int p2;
-
 		for(int j = listOfPlayerRacePoints.Length-1; j >= 1; j--)
 		{
 			for(int i=0; i<j; i++)
 			{
-				p1 = listOfPlayerRacePoints[i].points;
-				p2 = listOfPlayerRacePoints[i+1].points;
-
-				if (p1 < p2) {
+				if (listOfPlayerRacePoints[i].points < listOfPlayerRacePoints[i+1].points) {
 					PlayerRacePoints temp = listOfPlayerRacePoints[i];
 					listOfPlayerRacePoints[i] = listOfPlayerRacePoints[i+1];
 					listOfPlayerRacePoints[i+1] = temp;
